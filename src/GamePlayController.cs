@@ -1783,7 +1783,7 @@ public class GamePlayController : MonoBehaviour
 	}
 	void BgSoundForLevelselection()
 	{
-		if (PlayerPrefs.GetInt("Music") == 1)
+		if (PlayerPrefs.GetInt("GamePlayMusic") == 1)
 		{
 			sounds[9].Play();
 		}
@@ -1791,7 +1791,7 @@ public class GamePlayController : MonoBehaviour
 	}
 	void BgSoundForArcadeMode()
 	{
-		if (PlayerPrefs.GetInt("Music") == 1)
+		if (PlayerPrefs.GetInt("GamePlayMusic") == 1)
 		{
 			sounds[10].Play();
 		}
@@ -1817,7 +1817,7 @@ public class GamePlayController : MonoBehaviour
 	/// </summary>
 	void timerSound()
 	{
-		if (PlayerPrefs.GetInt("Music") == 1)
+		if (PlayerPrefs.GetInt("GamePlayMusic") == 1)
 		{
 			sounds[11].Play();
 			sounds[11].loop = true;

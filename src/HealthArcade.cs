@@ -34,8 +34,8 @@ public class HealthArcade : MonoBehaviour
 	
 	private void Die()
 	{
-		// The bomb sound plays only when the Sound preference is 1.
-		if(PlayerPrefs.GetInt("Sound") == 1)
+		// The bomb sound plays only when the GamePlaySound preference is 1.
+		if(PlayerPrefs.GetInt("GamePlaySound") == 1)
 		{
 			aud.Play();
 		}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BottleDCollision : MonoBehaviour
+{
+	public static bool isTrue;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DoorCollision : MonoBehaviour
+{
+	public static bool collision;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ExitGame : MonoBehaviour
+{
+	public static bool isFireButtonOff;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FenceDown : MonoBehaviour
+{
+	public static bool isDefence;
+}

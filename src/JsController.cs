@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class JsController : MonoBehaviour
+{
+	public static bool isPlayerOFF;
+}

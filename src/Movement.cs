@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Movement : MonoBehaviour
+{
+	public static bool isRun;
+}

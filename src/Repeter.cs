@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Repeter : MonoBehaviour
+{
+	public static bool isINtantiate;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WheelMOve : MonoBehaviour
+{
+	public static bool wheelMove;
+}

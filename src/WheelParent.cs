@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WheelParent : MonoBehaviour
+{
+	public static bool timeScale;
+}

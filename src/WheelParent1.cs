@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WheelParent1 : MonoBehaviour
+{
+	public static bool isRun;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class levelUnlock : MonoBehaviour
+{
+	public static bool isLevelClear;
+}
