@@ -16,6 +16,6 @@ public class BulletControl : MonoBehaviour, IPointerDownHandler
     public void OnPointerDown(PointerEventData eventData)
     {
         // Each pointer press on this element spends one bullet.
-        bulletCounter--;
+        Weapon.bulletCounter--;
     }
 }
