@@ -27,14 +27,12 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		// The last push, recorded instead of simulated.
+		// The last push's force, recorded instead of simulated.
 		public float explosionForce;
-		public Vector3 explosionPosition;
 
 		public void AddExplosionForce(float force, Vector3 position, float radius, float upwardsModifier, ForceMode mode)
 		{
 			explosionForce = force;
-			explosionPosition = position;
 		}
 	}
 
