@@ -19,10 +19,13 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		Scenes.Register();
+		// The prefs saved by an earlier run are the baseline; only those written now are printed.
+		seen = State();
 		SceneManager.loaded += name =>
 		{
 			Console.WriteLine("scene " + name + " loaded");
-			seen = State();
+			// Prefs outlive the scene, so those written in this command are still printed.
+			seen = State().Where(s => !IsPref(s.Key)).Concat(seen.Where(s => IsPref(s.Key))).ToDictionary(s => s.Key, s => s.Value);
 			loadedNow = true;
 		};
 		SceneManager.LoadScene(args.Length > 0 ? args[0] : "Menu");
@@ -72,6 +75,14 @@ public static class Program
 					throw new ArgumentException("no prefab " + words[1]);
 				Object.Instantiate(prefab, new Vector3(Number(words[2]), Number(words[3]), Number(words[4])), Quaternion.identity);
 				break;
+			case "slide":
+				var slider = Find(words[1]).GetComponent<Slider>() ?? throw new ArgumentException(words[1] + " has no slider");
+				if (!slider.interactable)
+					throw new ArgumentException(words[1] + " is not interactable");
+				slider.value = Number(words[2]);
+				// The scene wires the volume sliders' onValueChanged to their holder's OnValueChange.
+				slider.transform.parent.gameObject.SendMessage("OnValueChange");
+				break;
 			case "mouse":
 				CF2Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
 				break;
@@ -115,6 +126,8 @@ public static class Program
 	static bool Matches(Transform t, string[] names, int i) =>
 		t != null && t.name == names[i] && (i == 0 || Matches(t.parent, names, i - 1));
 
+	static bool IsPref((object, string) key) => key.Item2.StartsWith("PlayerPrefs ");
+
 	static Dictionary<(object, string), string> State()
 	{
 		var state = new Dictionary<(object, string), string>();
@@ -124,7 +137,9 @@ public static class Program
 			foreach (var c in o.Components)
 			{
 				var label = o.name + "." + c.GetType().Name;
-				if (c is Behaviour b)
+				if (c is AudioSource a)
+					state[(c, label)] = (a.isPlaying ? "playing" : "stopped") + ", volume " + a.volume.ToString(CultureInfo.InvariantCulture);
+				else if (c is Behaviour b)
 					state[(c, label)] = b.enabled ? "enabled" : "disabled";
 				if (c is Text t)
 					state[(t, label + ".text")] = "\"" + t.text + "\"";
@@ -135,6 +150,9 @@ public static class Program
 		foreach (var pref in PlayerPrefs.All)
 			state[(null, "PlayerPrefs " + pref.Key)] = "= " + Convert.ToString(pref.Value, CultureInfo.InvariantCulture);
 		state[(null, "Time.timeScale")] = "= " + Time.timeScale.ToString(CultureInfo.InvariantCulture);
+		state[(null, "CFScreen.lockCursor")] = "= " + CFScreen.lockCursor;
+		if (Camera.main != null)
+			state[(null, "Camera.main.fieldOfView")] = "= " + Camera.main.fieldOfView.ToString(CultureInfo.InvariantCulture);
 		return state;
 	}
 
@@ -144,6 +162,8 @@ public static class Program
 		foreach (var change in now)
 			if (!seen.TryGetValue(change.Key, out var before) || before != change.Value)
 				Console.WriteLine(change.Key.Item2 + " " + change.Value);
+		foreach (var gone in seen.Keys.Select(k => k.Item1).OfType<GameObject>().Where(o => !now.ContainsKey((o, o.name))))
+			Console.WriteLine(gone.name + " destroyed");
 		seen = now;
 	}
 }

@@ -79,8 +79,14 @@ public static class Scenes
 		for (int g = 0; g < 2; g++)
 			Child("model", Child("gun" + g, guns));
 
-		var cashText = Child("cashText", game.gameObject);
-		cashText.SetActive(false);
+		// The HUD's texts, off until a script shows them.
+		GameObject Hud(string name)
+		{
+			var text = Child(name, game.gameObject);
+			text.SetActive(false);
+			return text;
+		}
+		var cashText = Hud("cashText");
 		for (int level = 1; level <= 25; level++)
 			for (int n = 1; n <= 3; n++)
 			{
@@ -128,11 +134,13 @@ public static class Scenes
 		var bulletBonus = new GameObject("bulletBonus");
 		bulletBonus.transform.position = new Vector3(0, 1, 10);
 		bulletBonus.AddComponent<Collider>();
-		Fill(bulletBonus.AddComponent<BulletIncrement>());
+		bulletBonus.AddComponent<BulletIncrement>().BulletText = Hud("BulletText");
+		Fill(bulletBonus.GetComponent<BulletIncrement>());
 		var clock = new GameObject("clockBonus");
 		clock.transform.position = new Vector3(0, -1, 10);
 		clock.AddComponent<Collider>();
-		Fill(clock.AddComponent<TimerIncrement>()).addTime = 10;
+		clock.AddComponent<TimerIncrement>().TimerText = Hud("TimerText");
+		Fill(clock.GetComponent<TimerIncrement>()).addTime = 10;
 
 		var piece = Prefab("blastPiece");
 		piece.AddComponent<Rigidbody>();
