@@ -16,6 +16,8 @@ public static class Program
 	static Dictionary<(object, string), string> seen = new Dictionary<(object, string), string>();
 	static bool loadedNow;
 
+	static Program() => SceneManager.loaded += name => loadedNow = true;
+
 	public static void Main(string[] args)
 	{
 		Scenes.Register();
@@ -26,7 +28,6 @@ public static class Program
 			Console.WriteLine("scene " + name + " loaded");
 			// Prefs outlive the scene, so those written in this command are still printed.
 			seen = State().Where(s => !IsPref(s.Key)).Concat(seen.Where(s => IsPref(s.Key))).ToDictionary(s => s.Key, s => s.Value);
-			loadedNow = true;
 		};
 		SceneManager.LoadScene(args.Length > 0 ? args[0] : "Menu");
 		Frame();
@@ -104,7 +105,7 @@ public static class Program
 	}
 
 	// One frame; a scene loaded at its end gets a frame more, so that its scripts start.
-	static void Frame()
+	public static void Frame()
 	{
 		Engine.Step(FrameLength);
 		while (loadedNow)

@@ -36,19 +36,7 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose() => Console.SetOut(console);
 
-	static bool loaded;
-
-	static GameTest() => SceneManager.loaded += name => loaded = true;
-
-	// One frame, and one more after a scene load, so that its scripts start, as the host does.
-	protected static void Frame()
-	{
-		do
-		{
-			loaded = false;
-			Engine.Step(1f / 30);
-		} while (loaded);
-	}
+	protected static void Frame() => Program.Frame();
 
 	protected static void Wait(float seconds) => Engine.Run(seconds);
 
