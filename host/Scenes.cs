@@ -58,6 +58,9 @@ public static class Scenes
 		new GameObject("victoryTrigger") { tag = "victory" }.AddComponent<Collider>();
 		var breakEffect = Prefab("breakEffect");
 
+		// Made first, so their Start seeds the prefs that GamePlayController.Start reads.
+		var music = new GameObject("GamePlayMusicController").AddComponent<GamePlayMusicController>();
+		var sound = new GameObject("GamePlaySoundController").AddComponent<GamePlaySoundController>();
 		var game = new GameObject("GamePlayController").AddComponent<GamePlayController>();
 		int[] Table(int value) => Enumerable.Repeat(value, 25).ToArray();
 		game.levelTime = Table(60);
@@ -107,11 +110,19 @@ public static class Scenes
 			target.AddComponent<HealthArcade>().destroyEffect = breakEffect;
 		}
 
-		var music = new GameObject("GamePlayMusicController").AddComponent<GamePlayMusicController>();
 		music.MusicforLevleSelection = game.sounds[9];
 		music.MusicforArcadeMode = game.sounds[10];
 		Fill(music).soundSlider.value = 1;
-		Fill(new GameObject("GamePlaySoundController").AddComponent<GamePlaySoundController>()).soundSlider.value = 1;
+		sound.goodShot = game.sounds[0];
+		sound.AwesomeShot = game.sounds[1];
+		sound.perfectShot = game.sounds[2];
+		sound.ButtonClickSound = game.sounds[3];
+		sound.lvlCompleteSound = game.sounds[4];
+		sound.starSound = game.sounds[5];
+		sound.penalSound = game.sounds[6];
+		sound.lvlFailedSound = game.sounds[7];
+		sound.WarningSound = game.sounds[11];
+		Fill(sound).soundSlider.value = 1;
 		foreach (var panelName in new[] { "ResumePanel", "SkipPanel" })
 		{
 			var panel = new GameObject(panelName).AddComponent<UnityAdsRewardedButton>();

@@ -13,9 +13,11 @@ namespace UnityEngine
 	{
 		public float volume = 1f;
 		public bool loop;
-		public bool isPlaying { get; private set; }
-		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
+		bool playing;
+		// As in Unity, a source plays only while it is enabled and its object is active.
+		public bool isPlaying => playing && enabled && gameObject.activeInHierarchy;
+		public void Play() => playing = enabled && gameObject.activeInHierarchy;
+		public void Stop() => playing = false;
 	}
 
 	public class Animator : Behaviour { }

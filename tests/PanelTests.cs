@@ -68,9 +68,10 @@ public class SettingsTests : GameTest
 	public void MusicOffAndVolumeAreSavedAndRestored()
 	{
 		StartLevel(1);
+		Assert.True(Game.sounds[9].isPlaying);
 		var music = Obj("GamePlayMusicController").GetComponent<GamePlayMusicController>();
 		Send("GamePlayMusicController", "bgMusic", 1);
-		Assert.True(Game.sounds[9].isPlaying && Game.sounds[10].isPlaying);
+		Assert.False(Game.sounds[10].isPlaying);
 		music.soundSlider.value = 0.3f;
 		Send("GamePlayMusicController", "OnValueChange");
 		Send("GamePlayMusicController", "bgMusic", 0);
@@ -92,7 +93,7 @@ public class SettingsTests : GameTest
 		var sound = Obj("GamePlaySoundController").GetComponent<GamePlaySoundController>();
 		sound.soundSlider.value = 0.4f;
 		Send("GamePlaySoundController", "OnValueChange");
-		Assert.Equal(0.4f, sound.BottleDestroySound.volume);
+		Assert.Equal(0.4f, Game.sounds[3].volume);
 		sound.WarningSound.Play();
 		Send("GamePlaySoundController", "bgSound", 0);
 		Assert.False(sound.WarningSound.isPlaying || sound.soundSlider.interactable);
