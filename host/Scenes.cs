@@ -145,13 +145,16 @@ public static class Scenes
 		var bulletBonus = new GameObject("bulletBonus");
 		bulletBonus.transform.position = new Vector3(0, 1, 10);
 		bulletBonus.AddComponent<Collider>();
-		bulletBonus.AddComponent<BulletIncrement>().BulletText = Hud("BulletText");
-		Fill(bulletBonus.GetComponent<BulletIncrement>());
+		var bulletIncrement = bulletBonus.AddComponent<BulletIncrement>();
+		bulletIncrement.BulletText = Hud("BulletText");
+		bulletIncrement.destroyEffect = breakEffect;
 		var clock = new GameObject("clockBonus");
 		clock.transform.position = new Vector3(0, -1, 10);
 		clock.AddComponent<Collider>();
-		clock.AddComponent<TimerIncrement>().TimerText = Hud("TimerText");
-		Fill(clock.GetComponent<TimerIncrement>()).addTime = 10;
+		var timerIncrement = clock.AddComponent<TimerIncrement>();
+		timerIncrement.TimerText = Hud("TimerText");
+		timerIncrement.destroyEffect = breakEffect;
+		timerIncrement.addTime = 10;
 
 		var piece = Prefab("blastPiece");
 		piece.AddComponent<Rigidbody>();

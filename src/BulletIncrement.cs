@@ -35,7 +35,11 @@ public class BulletIncrement : MonoBehaviour
 		
 		if(destroyEffect)
 		{
-			BulletText.SetActive(true); //enable destroy effect
+			Instantiate(destroyEffect,transform.position,transform.rotation); //spawn destroy effect
+		}
+		if(BulletText)
+		{
+			BulletText.SetActive(true);
 		}
 		
 		// Static counter, so the three bullets are shared rather than tied to one weapon.

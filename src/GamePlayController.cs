@@ -1133,8 +1133,6 @@ public class GamePlayController : MonoBehaviour
 			gunUpgardeText.text = "WEAPON IS UPGARDED....";
 			gunAnim.GetComponent<Animator>().enabled = true;
 			PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") - 1000);
-			// Stored cash ends at 250 whatever the result of the line above.
-			PlayerPrefs.SetInt("Cash", 250);
 			StartCoroutine(gunUpdate());
 			GameOverAds();
 		}

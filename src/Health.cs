@@ -58,7 +58,7 @@ public class Health : MonoBehaviour {
 			{
 				if(!JsController.isPlayerOFF)
 				{
-					gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+					gameObject.GetComponent<Rigidbody> ().isKinematic = false;
 				}
 
 			}
@@ -135,7 +135,7 @@ public class Health : MonoBehaviour {
 
 	void OnTriggerEnter(Collider hit)
 	{
-		if(hit.gameObject.tag == "victory")
+		if(hit.gameObject.tag == "victory" & !dead)
 		{
 			// A victory trigger kills this target and removes the trigger object.
 			Die();

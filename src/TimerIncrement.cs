@@ -28,7 +28,11 @@ public class TimerIncrement : MonoBehaviour
 		
 		if(destroyEffect)
 		{
-			TimerText.SetActive(true); //enable destroy effect
+			Instantiate(destroyEffect,transform.position,transform.rotation); //spawn destroy effect
+		}
+		if(TimerText)
+		{
+			TimerText.SetActive(true);
 		}
 		
 		GamePlayController.timer += addTime; //incremenet clock

@@ -85,7 +85,7 @@ public class ButtonTests : GameTest
 		Button("gunUpGarde");
 		Assert.Equal("WEAPON IS UPGARDED....", Game.gunUpgardeText.text);
 		Assert.True(Game.gunAnim.GetComponent<Animator>().enabled);
-		Assert.Equal(250, PlayerPrefs.GetInt("Cash"));
+		Assert.Equal(500, PlayerPrefs.GetInt("Cash"));
 		Wait(3.1f);
 		Frame();
 		Assert.Equal("Lvl : 6", Text("gamePlayText[0]"));

@@ -119,6 +119,19 @@ public class LevelRuleTests : GameTest
 		}
 	}
 
+	// On levels 14, 16, 17 and 22, while the player is on, only targets marked isFreeze are held still.
+	[Fact]
+	public void FreezeLevelsHoldOnlyTheTargetsMarkedToFreeze()
+	{
+		StartLevel(14);
+		Button("ok");
+		Obj("bottle14_1").GetComponent<Health>().isFreeze = true;
+		JsController.isPlayerOFF = false;
+		Frame();
+		Assert.True(Obj("bottle14_1").GetComponent<Rigidbody>().isKinematic);
+		Assert.False(Obj("bottle14_2").GetComponent<Rigidbody>().isKinematic);
+	}
+
 	[Fact]
 	public void NextLevelAdvancesLevelOnlyFromTheFurthestOne()
 	{

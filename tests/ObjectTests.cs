@@ -65,6 +65,7 @@ public class BonusAndBombTests : GameTest
 		Assert.InRange(GamePlayController.timer, time + 9.9f, time + 10);
 		Assert.Null(Obj("clockBonus"));
 		Assert.Equal("01 : 09", Text("gamePlayText[1]"));
+		Assert.Equal(2, Engine.Objects.Count(o => o.name == "breakEffect(Clone)"));
 	}
 
 	[Fact]
