@@ -23,7 +23,7 @@ public class Explode : MonoBehaviour
 				float myScale=Random.Range(scale/3,scale);
 				
 				// Integer Random.Range excludes its maximum, so each offset axis is -2 to 1.
-				GameObject instance=Instantiate(BlastPiece, transform.position + new Vector3(Random.Range(-2,2), Random.Range(-2,2), Random.Range(-2,2)), Quaternion.identity) as GameObject;
+				GameObject instance=Instantiate(BlastPiece, transform.position + new Vector3(Random.Range(-2,2), Random.Range(-2,2), Random.Range(-2,2)), Quaternion.identity);
 
 				instance.transform.localScale =  new Vector3(myScale,myScale,myScale);
 

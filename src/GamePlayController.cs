@@ -282,13 +282,13 @@ public class GamePlayController : MonoBehaviour
 		else if (isZoomed)
 		{
 			// Field of view narrows by 2 per slider unit. A slider value of 10 gives 60 - 20 = 40.
-			Camera.main.GetComponent<Camera>().fieldOfView = initFOV - 2f * sl.value;
+			Camera.main.fieldOfView = initFOV - 2f * sl.value;
 			CrosshirZoom.SetActive(true);
 			isZoomAffect = true;
 		}
 		else if (isZoomAffect)
 		{
-			Camera.main.GetComponent<Camera>().fieldOfView = initFOV;
+			Camera.main.fieldOfView = initFOV;
 			CrosshirZoom.SetActive(false);
 			isZoomAffect = false;
 		}
@@ -303,8 +303,7 @@ public class GamePlayController : MonoBehaviour
 			changetimer2 = (int)timer2;
 			int min = changetimer / 60;
 			int seconds = changetimer % 60;
-			string displayString = string.Format("{00:00} : {01:00}", min, seconds);
-			gamePlayText[1].text = "" + displayString;
+			gamePlayText[1].text = string.Format("{0:00} : {1:00}", min, seconds);
 			if (timer < 300 && timer > 10)
 			{
 				warningSoundFasle();
@@ -1387,9 +1386,6 @@ public class GamePlayController : MonoBehaviour
 
 	void completeTime()
 	{
-		int min = changetimer2 / 60;
-		int seconds = changetimer2 % 60;
-		string displayString = string.Format("{00:00} : {01:00}", min, seconds);
 		gamePlayText[8].text = changetimer2.ToString();
 	}
 	/// <summary>
@@ -1416,7 +1412,7 @@ public class GamePlayController : MonoBehaviour
 		nextButton.SetActive(true);
 		// The path assumes child 0 of playerOff holds one child per gun, matching
 		// GunSelections.GunCount.
-		playerOff.transform.GetChild(0).gameObject.transform.GetChild(GunSelections.GunCount).gameObject.transform.GetChild(0).gameObject.SetActive(false);
+		playerOff.transform.GetChild(0).GetChild(GunSelections.GunCount).GetChild(0).gameObject.SetActive(false);
 		gamePlayText[9].text = Weapon.bottleCounter1.ToString();
 		gamePlayText[10].text = Weapon.ShootedBullet.ToString();
 		result();
@@ -1506,7 +1502,7 @@ public class GamePlayController : MonoBehaviour
 			crossHair.SetActive(false);
 			PlayerCamera.enabled = true;
 			LevelFieldPenal.SetActive(true);
-			playerOff.transform.GetChild(0).gameObject.transform.GetChild(GunSelections.GunCount).gameObject.transform.GetChild(0).gameObject.SetActive(false);
+			playerOff.transform.GetChild(0).GetChild(GunSelections.GunCount).GetChild(0).gameObject.SetActive(false);
 			gameplayOff.SetActive(false);
 			LevelImage.SetActive(false);
 			BulletFinishText.gameObject.SetActive(false);

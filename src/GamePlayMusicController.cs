@@ -57,7 +57,6 @@ public class GamePlayMusicController : MonoBehaviour {
             SoundOff.SetActive(true);
             SoundOn.SetActive(false);
             PlayerPrefs.SetInt("GamePlayMusic", Snd);
-            int check = PlayerPrefs.GetInt("GamePlayMusic");
             soundSlider.interactable = false;
             MusicforLevleSelection.Stop();
             MusicforArcadeMode.Stop();

@@ -82,7 +82,6 @@ public class GamePlaySoundController : MonoBehaviour {
             SoundOff.SetActive(true);
             SoundOn.SetActive(false);
             PlayerPrefs.SetInt("GamePlaySound", Snd);
-            int check = PlayerPrefs.GetInt("GamePlaySound");
             soundSlider.interactable = false;
             ButtonClickSound.Stop();
             penalSound.Stop();

@@ -6,13 +6,13 @@ public class bottleInstantiateControl : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
         // Keeps the mesh hidden for 12 seconds after Awake, then the coroutine shows it.
-        gameObject.transform.GetComponent<MeshRenderer>().enabled = false;
+        GetComponent<MeshRenderer>().enabled = false;
         StartCoroutine(Reactive());
 	}
     IEnumerator Reactive()
     {
         yield return new WaitForSeconds(12.0f);
-        transform.gameObject.transform.GetComponent<MeshRenderer>().enabled = true;
+        GetComponent<MeshRenderer>().enabled = true;
 
 	
 	}
