@@ -18,15 +18,15 @@ public class DemoGui : MonoBehaviour
 	{
 		// Integer division by a 320-pixel base width, e.g. 1280 wide gives 4, so font sizes 32, 20
 		// and 16.
-		int newSW =(Screen.width / 320);
+		int fontScale =(Screen.width / 320);
 
 		controller=GameObject.FindGameObjectWithTag("Player").GetComponent<WeaponController>();
 		
 		animText.text = Strings.animNote;
 
-		weapon.fontSize = 8 * newSW;
-		description.fontSize = 5 * newSW;
-		animText.fontSize = 4 * newSW;
+		weapon.fontSize = 8 * fontScale;
+		description.fontSize = 5 * fontScale;
+		animText.fontSize = 4 * fontScale;
 		
 	}
 	

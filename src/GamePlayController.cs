@@ -49,7 +49,7 @@ public class GamePlayController : MonoBehaviour
 	public static bool levelCleared;
 
 	public static int score, cash,StartingScreen;
-	float initFOV = 60f,tampBullet , tamp;
+	float initFOV = 60f,tampBullet , timeLeftPercent;
 	int randomNumber;
 	int counter;
 
@@ -71,7 +71,7 @@ public class GamePlayController : MonoBehaviour
 	public int Lvlcount;
 	bool isRewardPannelCounter;
 	public float Rotatespeed;
-	float tamp1;
+	float rewardPanelTime;
 
 	public Text gunUpgardeText;
 	public GameObject gunAnim;
@@ -485,14 +485,14 @@ public class GamePlayController : MonoBehaviour
         {
 			if (!UnityAdsRewardedButton.IsTimeStoped)
 			{
-				tamp1 = tamp1 + Time.deltaTime;
-				print("timer " + tamp1);
+				rewardPanelTime = rewardPanelTime + Time.deltaTime;
+				print("timer " + rewardPanelTime);
 			}
-			if (tamp1 > 7)
+			if (rewardPanelTime > 7)
 			{
 				videoPenaloff();
 				isRewardPannelCounter = false;
-				tamp1 = 0;
+				rewardPanelTime = 0;
 			}
 
 
@@ -544,12 +544,12 @@ public class GamePlayController : MonoBehaviour
 		counter++;
 		if (randomNumber == counter)
 		{
-			int a = Random.Range(0, 3);
+			int cue = Random.Range(0, 3);
 			randomNumber = Random.Range(2, 4);
-			soundMatchingText[a].SetActive(true);
+			soundMatchingText[cue].SetActive(true);
 			if (PlayerPrefs.GetInt("GamePlaySound") == 1)
 			{
-				sounds[a].Play();
+				sounds[cue].Play();
 			}
 			counter = 0;
 		}
@@ -771,8 +771,8 @@ public class GamePlayController : MonoBehaviour
 		// Remaining time as a percentage of the easy-mode time. 45 s left of 60 gives 75, which
 		// takes the three-star branch. Exactly 70 or 30, or 100 and above, matches none of the
 		// branches.
-		tamp = timer / levelTime[level - 1] * 100;
-		if (tamp < 100 && tamp > 70 && Weapon.bulletCounter >= Weapon.bulletCounter / 2)
+		timeLeftPercent = timer / levelTime[level - 1] * 100;
+		if (timeLeftPercent < 100 && timeLeftPercent > 70 && Weapon.bulletCounter >= Weapon.bulletCounter / 2)
 		{
 			StartCoroutine(star1());
 			StartCoroutine(star2());
@@ -797,7 +797,7 @@ public class GamePlayController : MonoBehaviour
 
 
 		}
-		if (tamp < 70 && tamp > 30 && Weapon.bulletCounter >= Weapon.bulletCounter / 2)
+		if (timeLeftPercent < 70 && timeLeftPercent > 30 && Weapon.bulletCounter >= Weapon.bulletCounter / 2)
 		{
 			StartCoroutine(star1());
 			StartCoroutine(star2());
@@ -816,7 +816,7 @@ public class GamePlayController : MonoBehaviour
 			PlayerPrefs.SetInt("Score" + PlayerPrefs.GetInt("CurrentLevel"), score + 200);
 			updateScore = true;
 		}
-		if (tamp < 30 && Weapon.bulletCounter > Weapon.bulletCounter / 4)
+		if (timeLeftPercent < 30 && Weapon.bulletCounter > Weapon.bulletCounter / 4)
 		{
 			PlayerPrefs.Save();
 			StartCoroutine(star1());
@@ -1048,14 +1048,14 @@ public class GamePlayController : MonoBehaviour
 	/// Each string is checked on its own, in order. A string that matches nothing still plays the
 	/// click sound.
 	/// </summary>
-	public void OnButtonPressed(string i)
+	public void OnButtonPressed(string button)
 	{
 		btnClickSound();
-		if (i == "setting")
+		if (button == "setting")
 		{
 			settingPenalForChallenges.SetActive(true);
 		}
-		if (i == "easy")
+		if (button == "easy")
 		{
 
 
@@ -1067,7 +1067,7 @@ public class GamePlayController : MonoBehaviour
 			SceneManager.LoadScene("GamePlay 1");
 			settingPenalForChallenges.SetActive(false);
 		}
-		if (i == "medium")
+		if (button == "medium")
 		{
 			GoogleMobileAdsDemoScript.medium = true;
 			GoogleMobileAdsDemoScript.hard = false;
@@ -1075,7 +1075,7 @@ public class GamePlayController : MonoBehaviour
 			SceneManager.LoadScene("GamePlay 1");
 			settingPenalForChallenges.SetActive(false);
 		}
-		if (i == "hard")
+		if (button == "hard")
 		{
 			GoogleMobileAdsDemoScript.hard = true;
 			GoogleMobileAdsDemoScript.easy = false;
@@ -1084,12 +1084,12 @@ public class GamePlayController : MonoBehaviour
 			settingPenalForChallenges.SetActive(false);
 		}
 
-		if (i == "gamePlaySetting")
+		if (button == "gamePlaySetting")
 		{
 			timerStop = true;
 			settingPenalForChallenges.SetActive(true);
 		}
-		if (i == "nextCompletePenal")
+		if (button == "nextCompletePenal")
 		{
 			if(PlayerPrefs.GetInt("arrow")==0)
             {
@@ -1113,7 +1113,7 @@ public class GamePlayController : MonoBehaviour
 			WheelMOve.wheelMove = false;
 			GameOverAds();
 		}
-		if (i == "homeCompletePenal")
+		if (button == "homeCompletePenal")
 		{
 
 			isExitGame = true;
@@ -1126,7 +1126,7 @@ public class GamePlayController : MonoBehaviour
 			GameOverAds();
 			SceneManager.LoadScene("Menu");
 		}
-		if (i == "gunUpGarde" && level == 5)
+		if (button == "gunUpGarde" && level == 5)
 		{
 			isGunUpgrade = true;
 			gunUpgardeText.text = "WEAPON IS UPGARDED....";
@@ -1135,7 +1135,7 @@ public class GamePlayController : MonoBehaviour
 			StartCoroutine(gunUpdate());
 			GameOverAds();
 		}
-		if (i == "nextEpisode")
+		if (button == "nextEpisode")
 		{
 			PlayerPrefs.DeleteKey("lvlClickHand");
 			if (level == 6)
@@ -1173,7 +1173,7 @@ public class GamePlayController : MonoBehaviour
 			GameOverAds();
 			
 		}
-		if (i == "home")
+		if (button == "home")
 		{
 			isGunUpgrade = false;
 			isNextEpisode = false;
@@ -1201,32 +1201,32 @@ public class GamePlayController : MonoBehaviour
 			}
 			SceneManager.LoadScene("Menu");
 		}
-		if (i == "close")
+		if (button == "close")
 		{
 			timerStop = false;
 			settingPenalForChallenges.SetActive(false);
 		}
-		if (i == "interst")
+		if (button == "interst")
 		{
 			print("admob");
 			GoogleMobileAdsDemoScript.instance.ShowInterstitialInMobiAds();
 		}
-		if (i == "rewaerdVid")
+		if (button == "rewaerdVid")
 		{
 			print("heyzap");
 			GoogleMobileAdsDemoScript.instance.ShowRewardBasedVideoInMobiAds();
 		}
-		if (i == "interstRequest")
+		if (button == "interstRequest")
 		{
 			print("admob");
 			GoogleMobileAdsDemoScript.instance.RequestInterstitialInMobiAds();
 		}
-		if (i == "rewaerdVidRequest")
+		if (button == "rewaerdVidRequest")
 		{
 			print("heyzap");
 			GoogleMobileAdsDemoScript.instance.RequestRewardBasedVideoInMobiAds();
 		}
-		if (i == "replay")
+		if (button == "replay")
 		{
 			if (PlayerPrefs.GetInt("arrow1") == 0)
 			{
@@ -1236,17 +1236,17 @@ public class GamePlayController : MonoBehaviour
 			GameOverAds();
 			SceneManager.LoadScene("GamePlay 1");
 		}
-		if (i == "rateUS")
+		if (button == "rateUS")
 		{
 			PlayerPrefs.SetInt("RateUs", 1);
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.bottlegame");
 			RateUsPenal.SetActive(false);
 		}
-		if (i == "skip")
+		if (button == "skip")
 		{
 			RateUsPenal.SetActive(false);
 		}
-		if (i == "pause")
+		if (button == "pause")
 		{
 			warningSoundFasle();
 			soundStops();
@@ -1263,7 +1263,7 @@ public class GamePlayController : MonoBehaviour
 
 			GameOverAds();
 		}
-		if (i == "resume")
+		if (button == "resume")
 		{
 			// The warning loop is restarted on resume if the countdown was in its last 10 seconds.
 			if (timer < 10 && timer > .5)
@@ -1296,7 +1296,7 @@ public class GamePlayController : MonoBehaviour
 			WheelParent1.isRun = true;
 			crossHair.SetActive(true);
 		}
-		if (i == "ok")
+		if (button == "ok")
 		{
 			fireButton.SetActive(true);
 			WheelMOve.wheelMove = true;
@@ -1312,27 +1312,27 @@ public class GamePlayController : MonoBehaviour
 			Movement.isRun = true;
 			crossHair.SetActive(true);
 		}
-		if (i == "GoToArcade")
+		if (button == "GoToArcade")
 		{
 			arcade = true;
 			print("GoToArcade");
 			SceneManager.LoadScene("Menu");
 
 		}
-		if(i=="SkipPenalOff")
+		if(button=="SkipPenalOff")
         {
 			skipPenal.SetActive(false);
         }
-		if (i == "SkipPenalOn")
+		if (button == "SkipPenalOn")
 		{
 			skipPenal.SetActive(true);
 		}
 
-		if (i == "CoinsImageFalse")
+		if (button == "CoinsImageFalse")
 		{
 		}
 
-		if (i == "cancel")
+		if (button == "cancel")
 		{
 			watchVideoPopup.SetActive(false);
 			playerOff.SetActive(true);

@@ -28,16 +28,16 @@ public class MenuController : MonoBehaviour
 		}
 	}
 
-	public void OnButtonPressed(string i)
+	public void OnButtonPressed(string button)
 	{
 		int chosen;
-		if (i == "arcade")
+		if (button == "arcade")
 		{
 			isArcadeModeActive = true;
 			islevelSelectionActive = false;
 			SceneManager.LoadScene("GamePlay 1");
 		}
-		else if (int.TryParse(i, out chosen) && chosen > 0 && chosen <= PlayerPrefs.GetInt("Level"))
+		else if (int.TryParse(button, out chosen) && chosen > 0 && chosen <= PlayerPrefs.GetInt("Level"))
 		{
 			PlayerPrefs.SetInt("CurrentLevel", chosen);
 			islevelSelectionActive = true;

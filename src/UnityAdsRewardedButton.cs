@@ -28,7 +28,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
     public GameObject resumeOnArcade;
 
 
-    bool isTrue;
+    bool restoreWeapons;
     /// <summary>
     /// Counts resumes granted through a finished video. Being static, it keeps counting across
     /// reloads of "GamePlay 1".
@@ -43,7 +43,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
 
         // The most recently started instance is the one other scripts reach through this static.
         instance = this;
-        isTrue = false;
+        restoreWeapons = false;
         CoinsImage.SetActive(false);
         SkipPenal.SetActive(false);
     }
@@ -57,10 +57,10 @@ public class UnityAdsRewardedButton : MonoBehaviour
     void Update()
     {
         // Weapons come back on the frame after a resume, not inside the ad callback itself.
-        if (isTrue == true)
+        if (restoreWeapons == true)
         {
             PlayerWeapons.SetActive(true);
-            isTrue = false;
+            restoreWeapons = false;
         }
     }
 
@@ -184,7 +184,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
                         Weapon.bulletCounter = 5;
                     }
                     GamePlayController.updateScore = true;
-                    isTrue = true;
+                    restoreWeapons = true;
                     VideoPanel.SetActive(false);
                     GamePlay.SetActive(true);
                     Movement.isRun = true;
@@ -250,7 +250,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
             Weapon.bulletCounter = 5;
         }
         GamePlayController.updateScore = true;
-        isTrue = true;
+        restoreWeapons = true;
         VideoPanel.SetActive(false);
         GamePlay.SetActive(true);
         Movement.isRun = true;
