@@ -314,7 +314,7 @@ public class GamePlayController : MonoBehaviour
 			// seconds. The branch above clears it whenever the timer is back between 10 and 300.
 			if (timer <= 10 && timer >= 0 && !isEntered)
 			{
-				gamePlayText[1].color = new Color(1f, 0f, 0f, 1f);
+				gamePlayText[1].color = Color.red;
 				timerSound();
 				isEntered = true;
 			}
